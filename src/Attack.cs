@@ -271,10 +271,9 @@ public class Attack : MonoBehaviour, IPointerDownHandler
         }
         else
         {
-            // The second condition compares against the upgrade cost field OneMyAttackCiLun, not
-            // the strike cost. The first condition compares against the strike cost.
+            // Both conditions compare against the strike cost.
             if (cardRound.Myzhihui >= cardRound.OneMyAttackQiZiGongji
-            && cardRound.Mygongye >= cardRound.OneMyAttackCiLun)
+            && cardRound.Mygongye >= cardRound.OneMyAttackCiLunGongji)
             {
                 if (isAttack)
                 {

@@ -2255,8 +2255,8 @@ public class CardRound : MonoBehaviour
                 if (MyAttackList[i].GetComponent<Attack>().isDes)
                 {
         
-                    enemyInd.text = CreateAttackQiZi.ToString();
-                    enemycomm.text = CreateAttackChiLun.ToString();
+                    myInd.text = CreateAttackQiZi.ToString();
+                    mycomm.text = CreateAttackChiLun.ToString();
   
                     return;
                 }
@@ -2266,8 +2266,8 @@ public class CardRound : MonoBehaviour
         }
     }
     /// <summary>
-    /// Shares the enemyInd and enemycomm labels with UpdateAttack. It runs first in Update, so
-    /// UpdateAttack's rebuild prices overwrite it when both apply. The limit of 4 is a literal.
+    /// Updates the building's cost labels enemyInd and enemycomm the same way. The limit of 4 is a
+    /// literal.
     /// </summary>
     public void UpdateBuiDing()
     {
@@ -2575,9 +2575,9 @@ public class CardRound : MonoBehaviour
                                 MyAttackList[a].GetComponent<Attack>().TakeDamge(30);
                                 MyAttackList[a - 1].GetComponent<Attack>().TakeDamge(10);
                             }
-                            // Length >= a + 2 means index a + 1 exists. For a == 0 this can hit
-                            // [1] a second time after the branch above.
-                            if (MyAttackList.Length >= a + 2)
+                            // Length >= a + 2 means index a + 1 exists. For a == 0 the branch
+                            // above has hit it already.
+                            if (a > 0 && MyAttackList.Length >= a + 2)
                             {
                                 MyAttackList[a + 1].GetComponent<Attack>().TakeDamge(10);
                             }
@@ -2609,7 +2609,7 @@ public class CardRound : MonoBehaviour
                                 BuilDindList[a].GetComponent<BuiDing>().TakeDamge(30);
                                 BuilDindList[a - 1].GetComponent<BuiDing>().TakeDamge(10);
                             }
-                            if (BuilDindList.Length >= a + 2)
+                            if (a > 0 && BuilDindList.Length >= a + 2)
                             {
                                 BuilDindList[a + 1].GetComponent<BuiDing>().TakeDamge(10);
                             }

@@ -260,9 +260,9 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
         }
         if (MyThreeAttack.my.isDes == true)
         {
-            // Rebuild after destruction: it checks for 250 gears but takes 200, then resets HP to
-            // 50 and clears the destroyed state.
-            if (cardRound.Myzhihui >= 5&&cardRound.Mygongye>=250)
+            // Rebuild after destruction: it takes 5 flags and 200 gears, then resets HP to 50 and
+            // clears the destroyed state.
+            if (cardRound.Myzhihui >= 5&&cardRound.Mygongye>=200)
             {
                 cardRound.Myzhihui -= 5;
                 cardRound.Mygongye -= 200;
