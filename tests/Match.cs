@@ -66,6 +66,18 @@ public static class Match
         return Find(target).GetComponent<Text>().text;
     }
 
+    public static string Text(Component card, string name)
+    {
+        return Part(card, name).GetComponent<Text>().text;
+    }
+
+    public static string Sprite(Component card, string name)
+    {
+        return Part(card, name).GetComponent<Image>().sprite.name;
+    }
+
+    public static SkillsManager SkillInfo => Find("RoundManager").GetComponent<SkillsManager>();
+
     public static T[] All<T>(string tag)
     {
         return Array.ConvertAll(GameObject.FindGameObjectsWithTag(tag), o => o.GetComponent<T>());

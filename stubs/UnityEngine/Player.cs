@@ -253,7 +253,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// At least one frame, then frames until it is settled.
+        /// At least one frame, then frames until it is settled, and one more, so that every script
+        /// has seen what the last one changed.
         /// </summary>
         public static void Play()
         {
@@ -262,6 +263,7 @@ namespace UnityEngine
                 Frame();
             }
             while (!Settled);
+            Frame();
         }
 
         /// <summary>
