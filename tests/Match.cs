@@ -16,6 +16,16 @@ public static class Match
     /// </summary>
     public static CardRound Begin(int my, int enemy, bool first = true, int seed = 1)
     {
+        Open(my, enemy, seed);
+        Click(first ? "OneBtn" : "ToBtn");
+        return Card;
+    }
+
+    /// <summary>
+    /// The start screen up to the choice of who moves first.
+    /// </summary>
+    public static void Open(int my, int enemy, int seed = 1)
+    {
         if (Player.Scenes.Count == 0)
         {
             Player.Scenes.Add(GameScene.Build);
@@ -27,8 +37,6 @@ public static class Match
         Find("MyDro").GetComponent<Dropdown>().value = my;
         Find("EnemyDro").GetComponent<Dropdown>().value = enemy;
         Click("EnterBtn");
-        Click(first ? "OneBtn" : "ToBtn");
-        return Card;
     }
 
     public static CardRound Card => GameObject.FindGameObjectWithTag("RoundManager").GetComponent<CardRound>();
