@@ -63,10 +63,7 @@ public class JobTests
         Assert.Equal(2, Match.All<Attack>("MyAttack").Length);
         Assert.False(ruin.isDes);
         Assert.Equal((18, 455), (card.Myzhihui, card.Mygongye));
-        for (int i = 0; i < 4; i++)
-        {
-            Match.Click("CreAtt");
-        }
+        Match.Click("CreAtt", 4);
         Assert.Equal(6, Match.All<Attack>("MyAttack").Length);
         Assert.False(card.CreAtt.interactable);
         ruin.HPNum = 0;
@@ -185,10 +182,7 @@ public class JobTests
         var card = Match.Begin(0, 0);
         card.Myzhihui = 6;
         card.Mygongye = 200;
-        for (int i = 0; i < 3; i++)
-        {
-            Match.Click("CreAtt");
-        }
+        Match.Click("CreAtt", 3);
         Match.Click("SkillBtn");
         var free = Match.All<Attack>("MyAttack").Where(a => a.isFree).ToArray();
         Assert.Equal(3, free.Length);
@@ -213,10 +207,7 @@ public class JobTests
         var card = Match.Begin(1, 1);
         card.Myzhihui = 10;
         card.Mygongye = 300;
-        for (int i = 0; i < 3; i++)
-        {
-            Match.Click("CreAtt");
-        }
+        Match.Click("CreAtt", 3);
         var units = Match.All<Attack>("MyAttack");
         int[] defence = { 35, 25, 20 };
         for (int i = 0; i < 3; i++)
@@ -253,13 +244,7 @@ public class JobTests
         Match.Click("SkillBtn");
         Assert.Equal((11, 460, 5, "Lv:3"), (card.Myzhihui, card.Mygongye, card.MyHate, Match.Text("AttackLevel")));
 
-        for (int i = 0; i < 2; i++)
-        {
-            card.Enemyzhihui = 10;
-            card.Enemygongye = 200;
-            card.EnemyCreateBuiDing();
-            Player.Play();
-        }
+        Match.EnemyBuilds(2);
         var enemies = Match.All<EnemyAttack>("EnemyAttack");
         Assert.Equal(3, enemies.Length);
         Match.Click("MyThreeAttack");

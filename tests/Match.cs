@@ -39,6 +39,20 @@ public static class Match
         Click("EnterBtn");
     }
 
+    /// <summary>
+    /// The opponent's build step, with the resources for a building and a unit each time.
+    /// </summary>
+    public static void EnemyBuilds(int times)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Card.Enemyzhihui = 10;
+            Card.Enemygongye = 200;
+            Card.EnemyCreateBuiDing();
+            Player.Play();
+        }
+    }
+
     public static CardRound Card => GameObject.FindGameObjectWithTag("RoundManager").GetComponent<CardRound>();
 
     public static GameObject Find(string target)
@@ -49,6 +63,14 @@ public static class Match
     public static void Click(string target)
     {
         Click(Find(target));
+    }
+
+    public static void Click(string target, int times)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            Click(target);
+        }
     }
 
     public static void Click(GameObject target)

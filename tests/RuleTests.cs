@@ -72,10 +72,7 @@ public class RuleTests
         card.Myzhihui = 20;
         card.Mygongye = 500;
         Player.Play();
-        for (int i = 0; i < 4; i++)
-        {
-            Match.Click("CreBui");
-        }
+        Match.Click("CreBui", 4);
         Assert.False(card.CreBui.interactable);
         var ruin = Match.All<BuiDing>("MyBuiDing")[2];
         (ruin.isTo, ruin.HPNum) = (true, 0);
@@ -108,13 +105,7 @@ public class RuleTests
         card.Mygongye = 300;
         Match.Click("CreBui");
         Match.Click("CreBui");
-        for (int i = 0; i < 2; i++)
-        {
-            card.Enemyzhihui = 10;
-            card.Enemygongye = 200;
-            card.EnemyCreateBuiDing();
-            Player.Play();
-        }
+        Match.EnemyBuilds(2);
         var mine = Match.All<BuiDing>("MyBuiDing");
         var theirs = Match.All<EnemyBuiDing>("EnemyBuiDing");
         (mine[0].isTo, mine[0].HunDun, mine[1].HunDun) = (true, true, true);
@@ -188,17 +179,8 @@ public class RuleTests
         var card = Match.Begin(2, 0);
         card.Myzhihui = 20;
         card.Mygongye = 1000;
-        for (int i = 0; i < 3; i++)
-        {
-            Match.Click("SkillBtn");
-        }
-        for (int i = 0; i < 2; i++)
-        {
-            card.Enemyzhihui = 10;
-            card.Enemygongye = 200;
-            card.EnemyCreateBuiDing();
-            Player.Play();
-        }
+        Match.Click("SkillBtn", 3);
+        Match.EnemyBuilds(2);
         var enemies = Match.All<EnemyAttack>("EnemyAttack");
         foreach (var enemy in enemies)
         {
