@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -351,5 +353,38 @@ public class JobTests
         Assert.Equal(("Defen", "FaYu"), (Match.Find("MySkiiImg").GetComponent<Image>().sprite.name, Match.Find("EnemySkiiIng").GetComponent<Image>().sprite.name));
         Player.Leave(Match.Find("SkillBtn"));
         Assert.Null(Player.Target("SkillInfo"));
+    }
+
+    [Fact]
+    public void SoundsPlayTheCreateClickAndDestroyClips()
+    {
+        Match.Begin(0, 0);
+        var log = new StringWriter();
+        var error = Console.Error;
+        Console.SetError(log);
+        try
+        {
+            string[] Sounds()
+            {
+                var sounds = log.ToString().Split('\n').Where(l => l.StartsWith("sound: ")).Select(l => l.Substring(7).Trim()).ToArray();
+                log.GetStringBuilder().Clear();
+                return sounds;
+            }
+            Match.Click("CreAtt");
+            Assert.Equal(new[] { "create" }, Sounds());
+            var unit = Match.All<Attack>("MyAttack")[0];
+            Match.Click(unit.gameObject);
+            Assert.Empty(Sounds());
+            Match.Click(Match.Part(unit, "AttBtn"));
+            Assert.Equal(new[] { "click" }, Sounds());
+            var enemy = Match.All<EnemyAttack>("EnemyAttack")[0];
+            enemy.HPNum = 5;
+            Match.Click(enemy.gameObject);
+            Assert.Equal(new[] { "destroy" }, Sounds());
+        }
+        finally
+        {
+            Console.SetError(error);
+        }
     }
 }
