@@ -85,8 +85,8 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
             if (!isDes)
             {
                 // With shield up, damage goes to the shield first and only the overflow reaches
-                // HP, since subtracting a negative shield adds its magnitude as damage. Example:
-                // shield 4, attack 7 leaves shield -3 and HP drops by 3.
+                // HP, since adding a negative shield takes its magnitude off HP. Example: shield
+                // 4, attack 7 leaves shield -3 and HP drops by 3.
                 if (DefenseNum > 0)
                 {
                     // HunDun attacks skip the shield and hit HP directly, with a bonus of 6 for
@@ -108,7 +108,7 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
                     }
                     if (DefenseNum < 0)
                     {
-                        HPNum -= DefenseNum;
+                        HPNum += DefenseNum;
                     }
                 }
                 else if (DefenseNum <= 0)
@@ -235,7 +235,7 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
                     }
                     if (DefenseNum < 0)
                     {
-                        HPNum -= DefenseNum;
+                        HPNum += DefenseNum;
                     }
                 }
                 else if (DefenseNum <= 0)
@@ -281,7 +281,7 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
                 DefenseNum -= hp;
                 if (DefenseNum < 0)
                 {
-                    HPNum -= DefenseNum;
+                    HPNum += DefenseNum;
                 }
             }
             else if (DefenseNum <= 0)

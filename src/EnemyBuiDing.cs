@@ -94,8 +94,8 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
             cardRound.isAttack = false;
             if (!isDes)
             {
-                // Shield absorbs first; a negative remainder is subtracted from HP as extra
-                // damage. Example: shield 5, attack 8 leaves shield -3 and HP drops by 3.
+                // Shield absorbs first; a negative remainder is added to HP as extra damage.
+                // Example: shield 5, attack 8 leaves shield -3 and HP drops by 3.
                 if (DefenseNum > 0)
                 {
                     if (cardRound.AttNum.HunDun)
@@ -115,7 +115,7 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
                     }
                     if (DefenseNum < 0)
                     {
-                        HPNum -= DefenseNum;
+                        HPNum += DefenseNum;
                     }
                 }
                 else if (DefenseNum <= 0)
@@ -229,11 +229,11 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
                     {
                         if (cardRound.AttNum.isTo)
                         {
-                            HPNum -= 36;
+                            DefenseNum -= 36;
                         }
                         else
                         {
-                            HPNum -= 33;
+                            DefenseNum -= 33;
                         }
                     }
                     else
@@ -242,7 +242,7 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
                     }
                     if (DefenseNum < 0)
                     {
-                        HPNum -= DefenseNum;
+                        HPNum += DefenseNum;
                     }
                 }
                 else if (DefenseNum <= 0)
@@ -287,7 +287,7 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
                 DefenseNum -= hp;
                 if (DefenseNum < 0)
                 {
-                    HPNum -= DefenseNum;
+                    HPNum += DefenseNum;
                 }
             }
             else if (DefenseNum <= 0)

@@ -40,6 +40,54 @@ public class RuleTests
         Assert.Equal((0, 13, 5), (building.DefenseNum, building.HPNum, card.MyHate));
     }
 
+    /// <summary>
+    /// Single strikes, three-target strikes and their splash on shielded enemy units and buildings:
+    /// the shield takes the hit and only the overflow comes off the hit points; a shielded attacker
+    /// (HunDun) also hits a building's shield first.
+    /// </summary>
+    [Fact]
+    public void StrikesOnShieldedEnemyCardsTakeTheShieldFirstThenTheOverflow()
+    {
+        var card = Match.Begin(2, 0);
+        card.Myzhihui = 20;
+        card.Mygongye = 1000;
+        Match.Click("SkillBtn", 3);
+        Match.Click("CreAtt", 2);
+        Match.EnemyBuilds(2);
+        var units = Match.All<Attack>("MyAttack");
+        var enemies = Match.All<EnemyAttack>("EnemyAttack");
+        var buildings = Match.All<EnemyBuiDing>("EnemyBuiDing");
+        foreach (var enemy in enemies)
+        {
+            (enemy.DefenseNum, enemy.HPNum) = (2, 100);
+        }
+        foreach (var building in buildings)
+        {
+            (building.DefenseNum, building.HPNum) = (2, 100);
+        }
+        Match.Click(units[0].gameObject);
+        Match.Click(Match.Part(units[0], "AttBtn"));
+        Match.Click(buildings[0].gameObject);
+        Match.Click(units[1].gameObject);
+        Match.Click(Match.Part(units[1], "AttBtn"));
+        Match.Click(enemies[1].gameObject);
+        Assert.Equal((97, 97), (buildings[0].HPNum, enemies[1].HPNum));
+        enemies[1].DefenseNum = 20;
+        Match.Click("MyThreeAttack");
+        Match.Click("AttackBtn");
+        Match.Click(enemies[1].gameObject);
+        Assert.Equal(new[] { 92, 87, 92 }, enemies.Select(e => e.HPNum));
+
+        (buildings[0].DefenseNum, buildings[1].DefenseNum) = (20, 8);
+        Match.Click("AttackBtn");
+        Match.Click(buildings[0].gameObject);
+        Assert.Equal(new[] { 87, 98 }, buildings.Select(b => b.HPNum));
+        (units[1].HunDun, buildings[1].DefenseNum) = (true, 40);
+        Match.Click("AttackBtn");
+        Match.Click(buildings[1].gameObject);
+        Assert.Equal((7, 98), (buildings[1].DefenseNum, buildings[1].HPNum));
+    }
+
     [Fact]
     public void AnUpgradedEnemyCardStaysAsARuinThatAStrikeOnlyUsesUp()
     {
