@@ -1592,19 +1592,19 @@ public class CardRound : MonoBehaviour
                                     //检查我方列表不为零
                                     if (MyAttackList.Length != 0)
                                     {
-                                        if (!EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
-                                        {
-                                            EnemyAttackList[i].GetComponent<EnemyAttack>().isfree = false;
-
-                                            Enemyzhihui -= EnemyToMyAttackQiZiGongji;
-                                            Enemygongye -= EnemyToMyAttackCiLunGongji;
-                                        }
                                         a = UnityEngine.Random.Range(0, MyAttackList.Length);
                                         if (MyAttackList[a].GetComponent<Attack>() != null)
                                         {
                                             if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
                                             {
-                                    
+                                                if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
+                                                {
+                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                }
+                                                else
+                                                {
+                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                }
                                                 if (!EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
                                                 {
                                                     EnemyAttackList[i].GetComponent<EnemyAttack>().isfree = false;

@@ -206,6 +206,13 @@ public class RuleTests
         Assert.Equal((0, 0), (card.Enemyzhihui, card.Enemygongye));
         Assert.Equal(("50", "40/40", "EnemyBuildingCardLv2"), (Match.Text(building, "IndText"), Match.Text(building, "HPText"), Match.Sprite(building, "Card")));
         Assert.Equal(("10", "45/45", "EnemyAttackCardLv2"), (Match.Text(unit, "AttackText"), Match.Text(unit, "HPText"), Match.Sprite(unit, "Card")));
+
+        // The upgraded unit's hit lands and is paid once.
+        UnityEngine.Random.InitState(1);
+        (card.Enemyzhihui, card.Enemygongye) = (5, 200);
+        card.EnemyAttack();
+        Assert.Equal((-7, 8), (mine.DefenseNum, mine.HPNum));
+        Assert.Equal((3, 170), (card.Enemyzhihui, card.Enemygongye));
     }
 
     [Theory]
