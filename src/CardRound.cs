@@ -826,6 +826,7 @@ public class CardRound : MonoBehaviour
                         MyAttackList[i].transform.GetChild(0).GetComponent<Image>().sprite = MyAttackList[i].GetComponent<Attack>().ToLevel;
                         MyAttackList[i].GetComponent<Attack>().isDes = false;
                         MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
+                        return;
                     }
 
                 }
@@ -835,8 +836,8 @@ public class CardRound : MonoBehaviour
 
 
     /// <summary>
-    /// Mirrors CreateAttack for buildings. The guard uses &lt;= MAXmyBuiDing, so the "new building"
-    /// branch is reachable even with exactly MAXmyBuiDing buildings.
+    /// Mirrors CreateAttack for buildings. The guard uses &lt;= MAXmyBuiDing, so a ruin is rebuilt
+    /// at the cap too, while a new building is bought only below it.
     /// </summary>
     public void CreateBuilDing()
     {
@@ -869,7 +870,7 @@ public class CardRound : MonoBehaviour
                     
                 }
             }
-            if (Myzhihui >= OneMyBuiDingQiZi && Mygongye >= OneMyBuiDingCiLun)
+            if (BuilDindList.Length < MAXmyBuiDing && Myzhihui >= OneMyBuiDingQiZi && Mygongye >= OneMyBuiDingCiLun)
             {
                 Myzhihui -= OneMyBuiDingQiZi;
                 Mygongye -= OneMyBuiDingCiLun;
@@ -902,19 +903,17 @@ public class CardRound : MonoBehaviour
         BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
         if (MyAttackList.Length == MAXmyAttack)
         {
-
+            CreAtt.interactable = false;
             for (int i = 0; i < MyAttackList.Length; i++)
             {
 
                 if (MyAttackList[i].GetComponent<Attack>().isDes)
                 {
                     CreAtt.interactable = true;
-                    // Returning here ends the call before the building button is evaluated, so
-                    // CreBui keeps its previous state for this call.
-                    return;
+                    // Leaves the loop only, so the building button is still evaluated below.
+                    break;
                 }
             }
-            CreAtt.interactable = false;
         }
         else if (MyAttackList.Length < MAXmyAttack)
         {

@@ -68,14 +68,19 @@ public class JobTests
         Match.Click("CreAtt", 4);
         Assert.Equal(6, Match.All<Attack>("MyAttack").Length);
         Assert.False(card.CreAtt.interactable);
-        ruin.HPNum = 0;
+        var other = Match.All<Attack>("MyAttack")[2];
+        (ruin.HPNum, other.isTo, other.HPNum) = (0, true, 0);
         Player.Play();
-        Assert.True(card.CreAtt.interactable);
+        card.Myzhihui = 1;
+        Player.Play();
+        Assert.Equal((true, false), (card.CreAtt.interactable, card.CreBui.interactable));
+        card.Myzhihui = 10;
         int flags = card.Myzhihui, gears = card.Mygongye;
         Match.Click("CreAtt");
         Assert.Equal((flags - 2, gears - 45), (card.Myzhihui, card.Mygongye));
         Assert.Equal(6, Match.All<Attack>("MyAttack").Length);
         Assert.False(ruin.isDes);
+        Assert.True(other.isDes);
         Assert.Equal("45/45", Match.Part(ruin, "HPText").GetComponent<Text>().text);
         Assert.Equal("AttackCardLv2", Match.Part(ruin, "Card").GetComponent<Image>().sprite.name);
     }

@@ -126,6 +126,10 @@ public class RuleTests
         (ruin.isTo, ruin.HPNum) = (true, 0);
         Player.Play();
         Assert.True(card.CreBui.interactable);
+        (card.Myzhihui, card.Mygongye) = (2, 50);
+        Match.Click("CreBui");
+        Assert.Equal((4, 2, 50), (Match.All<BuiDing>("MyBuiDing").Length, card.Myzhihui, card.Mygongye));
+        (card.Myzhihui, card.Mygongye) = (12, 340);
         Match.Click("CreBui");
         Assert.Equal(4, Match.All<BuiDing>("MyBuiDing").Length);
         Assert.Equal((9, 285), (card.Myzhihui, card.Mygongye));
