@@ -23,7 +23,7 @@ public class EnemyHome : MonoBehaviour,IPointerDownHandler
         if (cardRound.isAttack)
         {
             // Cost is paid before the attack state is cleared, since the flags of the attacker are
-            // still read here.
+            // still read here; a free strike is used up instead.
             if (!cardRound.AttNum.isFree)
             {
                 if (cardRound.AttNum.isTo)
@@ -38,6 +38,10 @@ public class EnemyHome : MonoBehaviour,IPointerDownHandler
                     cardRound.Mygongye -= cardRound.OneMyAttackCiLunGongji;
                     print("1");
                 }
+            }
+            else
+            {
+                cardRound.AttNum.isFree = false;
             }
             cardRound.AttNum.isAttack = true;
             cardRound.AttNum.Panel.SetActive(false);

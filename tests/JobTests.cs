@@ -206,6 +206,11 @@ public class JobTests
         Assert.Equal((0, 110), (card.Myzhihui, card.Mygongye));
         Assert.False(free[0].isFree);
         Assert.False(free[0].AttBtn.interactable);
+
+        Match.Click(free[1].gameObject);
+        Match.Click(Match.Part(free[1], "AttBtn"));
+        Match.Click("EnemyHome");
+        Assert.Equal((0, 110, false), (card.Myzhihui, card.Mygongye, free[1].isFree));
     }
 
     [Fact]
