@@ -107,7 +107,7 @@ public class Attack : MonoBehaviour, IPointerDownHandler
 
         
         // 100000000 is written as HPNum when an upgraded piece is destroyed, so any value from
-        // 10000 up is shown as 0 health. Between 0 and 10000 the text keeps its last value once
+        // 10000 up is shown as 0 health, on the slider too. Between 0 and 10000 the text keeps its last value once
         // HPNum drops to 0 or below.
         if (HPNum ==100000000 ||HPNum >= 10000)
         {
@@ -120,7 +120,7 @@ public class Attack : MonoBehaviour, IPointerDownHandler
         AttackText.text = AttackNum.ToString();
         DefeText.text = DefenseNum.ToString();
         UpdateBtn();
-        HPSlider.value = HPNum;
+        HPSlider.value = HPNum >= 10000 ? 0 : HPNum;
 
         // This runs every frame. Setting HPNum to 100000000 on the upgraded path stops the score
         // and hatred from being added again on the next frame. The other path destroys the object,

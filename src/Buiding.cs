@@ -62,7 +62,7 @@ public class BuiDing : MonoBehaviour, IPointerDownHandler
         p1.text = cardRound.ToMyBuiDingQiZi.ToString();
         p2.text = cardRound.ToMyBuiDingCiLun.ToString();
         // 100000000 marks a destroyed upgraded building. Any value from 10000 up is shown as 0
-        // health.
+        // health, on the slider too.
         if (HPNum == 100000000 || HPNum >= 10000)
         {
             HPText.text = (0).ToString();
@@ -74,7 +74,7 @@ public class BuiDing : MonoBehaviour, IPointerDownHandler
         IndText.text = IndNum.ToString();
         DefeText.text = DefenseNum.ToString();
 
-        HPSlider.value = HPNum;
+        HPSlider.value = HPNum >= 10000 ? 0 : HPNum;
 
         // Setting HPNum to 100000000 keeps this block from running again on later frames.
         // Otherwise the count and hatred would be added every frame.

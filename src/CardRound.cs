@@ -1129,7 +1129,7 @@ public class CardRound : MonoBehaviour
                             {
                                 if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                 {
-                                    MyThreeAttack.my.HPNum -= EnemyToAttackValue + 3;
+                                    MyThreeAttack.my.HPNum -= EnemyOnAttackValue + 3;
                                 }
                                 else
                                 {
@@ -1213,11 +1213,11 @@ public class CardRound : MonoBehaviour
 
 
 
-            // A new enemy building is paid with EnemyToMyBuiDingQiZi zhihui and
+            // A new enemy building is paid with EnemyOneMyBuiDingQiZi zhihui and
             // EnemyOneMyBuiDingCiLun gongye. The affordability check uses the same pair.
-            if (Enemygongye >= EnemyOneMyBuiDingCiLun && Enemyzhihui >= EnemyToMyBuiDingQiZi)
+            if (Enemygongye >= EnemyOneMyBuiDingCiLun && Enemyzhihui >= EnemyOneMyBuiDingQiZi)
             {
-                Enemyzhihui -= EnemyToMyBuiDingQiZi;
+                Enemyzhihui -= EnemyOneMyBuiDingQiZi;
                 Enemygongye -= EnemyOneMyBuiDingCiLun;
                 go = Instantiate(EnemyBuilDingObj);
                 go.transform.SetParent(EnemyTranBuilDing.transform);
@@ -2240,12 +2240,12 @@ public class CardRound : MonoBehaviour
 
     /// <summary>
     /// Updates the cost labels for the next unit: Create prices when a destroyed unit is waiting,
-    /// One prices otherwise. The limit of 6 is a literal, not MAXmyAttack.
+    /// One prices otherwise, up to MAXmyAttack units.
     /// </summary>
     public void UpdateAttack()
     {
          MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
-        if (MyAttackList.Length < 6)
+        if (MyAttackList.Length <= MAXmyAttack)
         {
 
             for (int i = 0; i < MyAttackList.Length; i++)
@@ -2265,13 +2265,13 @@ public class CardRound : MonoBehaviour
         }
     }
     /// <summary>
-    /// Updates the building's cost labels enemyInd and enemycomm the same way. The limit of 4 is a
-    /// literal.
+    /// Updates the building's cost labels enemyInd and enemycomm the same way, up to MAXmyBuiDing
+    /// buildings.
     /// </summary>
     public void UpdateBuiDing()
     {
         BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
-        if (BuilDindList.Length < 4)
+        if (BuilDindList.Length <= MAXmyBuiDing)
         {
 
             for (int i = 0; i < BuilDindList.Length; i++)

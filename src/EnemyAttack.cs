@@ -47,7 +47,7 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
         {
             HPText.text = HPNum.ToString() + "/"+ MaxHPNum.ToString();
         }
-        HPSlider.value = HPNum;
+        HPSlider.value = HPNum >= 10000 ? 0 : HPNum;
         // Runs every frame while HP is at or below zero, so each branch must move HP out of that
         // range (sentinel) or destroy the object, or sound and hate would repeat each frame.
         if (HPNum <= 0)

@@ -36,7 +36,7 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
     {
         IndText.text = IndNum.ToString();
         DefeText.text = DefenseNum.ToString();
-        HPSlider.value = HPNum;
+        HPSlider.value = HPNum >= 10000 ? 0 : HPNum;
         // HP at or above 10000 marks a kept, destroyed building and is shown as 0.
         if (HPNum == 100000000 || HPNum >= 10000)
         {

@@ -104,10 +104,9 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
                     // Returns once all 3 grants are used, which also skips the top-up loop below.
                     if (Round <= 0)
                         return;
-                    // The int overload of Random.Range excludes its upper bound, so with Length -
-                    // 1 as the bound the last turret is never the random pick; a single-turret
-                    // list always gives 0.
-                    int a = UnityEngine.Random.Range(0, MyAttackList.Length-1);
+                    // The int overload of Random.Range excludes its upper bound, so Length as the
+                    // bound lets any turret be the random pick.
+                    int a = UnityEngine.Random.Range(0, MyAttackList.Length);
                     if (!MyAttackList[a].GetComponent<Attack>().isAttack && !MyAttackList[a].GetComponent<Attack>().isFree)
                     {
                         Round--;
