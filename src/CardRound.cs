@@ -1888,7 +1888,8 @@ public class CardRound : MonoBehaviour
                 }
                 else if( EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
                 {
-                    
+                    // The free grant covers this one turn.
+                    EnemyAttackList[i].GetComponent<EnemyAttack>().isfree = false;
                     if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                     {
                         

@@ -219,6 +219,16 @@ public class RuleTests
         Assert.Equal((3, 170), (card.Enemyzhihui, card.Enemygongye));
     }
 
+    [Fact]
+    public void OpponentsAttackSkillGivesItsUnitOneFreeTurn()
+    {
+        var card = Match.Begin(0, 0);
+        (card.Enemyzhihui, card.Enemygongye) = (3, 0);
+        card.EnemyAttack();
+        var unit = Match.All<EnemyAttack>("EnemyAttack").Single();
+        Assert.Equal((0, 0, 3, false), (card.Enemyzhihui, card.Enemygongye, card.EnemyAttackRound, unit.isfree));
+    }
+
     [Theory]
     [InlineData(3, 1, 20)]
     [InlineData(2, 2, 30)]
