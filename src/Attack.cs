@@ -107,8 +107,8 @@ public class Attack : MonoBehaviour, IPointerDownHandler
 
         
         // 100000000 is written as HPNum when an upgraded piece is destroyed, so any value from
-        // 10000 up is shown as 0 health, on the slider too. Between 0 and 10000 the text keeps its last value once
-        // HPNum drops to 0 or below.
+        // 10000 up is shown as 0 health, on the slider too. Between 0 and 10000 the text keeps its
+        // last value once HPNum drops to 0 or below.
         if (HPNum ==100000000 ||HPNum >= 10000)
         {
             HPText.text = (0).ToString();
