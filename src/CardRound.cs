@@ -2295,103 +2295,112 @@ public class CardRound : MonoBehaviour
 
 
     //我方数据制定方程
-    public void MyHateValue(int a, int b, int c, int d, int e)
+    public void MyHateValue(int oneAttackHate, int toAttackHate, int oneBuiDingHate, int toBuiDingHate, int maxHate)
     {
-        EnemyOneAttackHate = a;
-        EnemyToAttackHate = b;
-        EnemyOneBuiDingHate = c;
-        EnemyToBuiDingHate = d;
-        MAXMyHate = e;
-        MyHateSlider.value = e;
+        EnemyOneAttackHate = oneAttackHate;
+        EnemyToAttackHate = toAttackHate;
+        EnemyOneBuiDingHate = oneBuiDingHate;
+        EnemyToBuiDingHate = toBuiDingHate;
+        MAXMyHate = maxHate;
+        MyHateSlider.value = maxHate;
     }
 
     //敌人数据方程
-    public void EnemyHateValue(int a, int b, int c, int d, int e)
+    public void EnemyHateValue(int oneAttackHate, int toAttackHate, int oneBuiDingHate, int toBuiDingHate, int maxHate)
     {
-        OneAttackHate = a;
-        ToAttackHate = b;
-        OneBuiDingHate = c;
-        ToBuiDingHate = d;
-        MAXEnemyHate = e;
-        EnemyHateSlider.value = e;
+        OneAttackHate = oneAttackHate;
+        ToAttackHate = toAttackHate;
+        OneBuiDingHate = oneBuiDingHate;
+        ToBuiDingHate = toBuiDingHate;
+        MAXEnemyHate = maxHate;
+        EnemyHateSlider.value = maxHate;
     }
 
     //生物上限
-    public void MyBuiDingValue(int a, int b)
+    public void MyBuiDingValue(int maxAttack, int maxBuiDing)
     {
-        // a caps attack units and b caps buildings. Both caps count destroyed cards still carrying
-        // their tag.
-        MAXmyAttack = a;
-        MAXmyBuiDing = b;
+        // Both caps count destroyed cards still carrying their tag.
+        MAXmyAttack = maxAttack;
+        MAXmyBuiDing = maxBuiDing;
     }
-    public void EnemyBuiDingValue(int a, int b)
+    public void EnemyBuiDingValue(int maxAttack, int maxBuiDing)
     {
-        MAXEnemyAttack = a;
-        MAXEnemyBuiDing = b;
+        MAXEnemyAttack = maxAttack;
+        MAXEnemyBuiDing = maxBuiDing;
     }
     //我方轮次数据初始化
-    public void MyAttackBuiDingValue(int a, int b, int c, int d, int e, int f, int g, int h, int i, int j, int k, int l, int m, int n,
-        int a1, int a2, int a3, int a4, int a5,
-        int a6, int a7, int a8, int a9, int a10, int a11, int a12)
+    public void MyAttackBuiDingValue(int oneAttackQiZi, int oneBuiDingQiZi, int oneAttackCiLun,
+        int oneBuiDingCiLun, int toAttackQiZi, int toBuiDingQiZi, int toAttackCiLun,
+        int toBuiDingCiLun, int oneAttackQiZiGongji, int oneAttackCiLunGongji,
+        int toAttackQiZiGongji, int toAttackCiLunGongji, int createBuiDingQiZi,
+        int createBuiDingChiLun, int createAttackQiZi, int createAttackChiLun, int onAttackValue,
+        int onAttackHP, int toAttackValue, int toAttackHP, int onBuiDingChiLun,
+        int onBuiDingShengMing, int toBuiDingChiLun, int toBuiDingShengMing, int createOnInd,
+        int createToInd)
     {
-        OneMyAttackQiZi = a;
-        OneMyBuiDingQiZi = b;
-        OneMyAttackCiLun = c;
-        OneMyBuiDingCiLun = d;
-        ToMyAttackQiZi = e;
-        ToMyBuiDingQiZi = f;
-        ToMyAttackCiLun = g;
-        ToMyBuiDingCiLun = h;
-        OneMyAttackQiZiGongji = i;
-        OneMyAttackCiLunGongji = j;
-        ToMyAttackQiZiGongji = k;
-        ToMyAttackCiLunGongji = l;
-        CreateBuiDingQiZi = m;
-        CreateBuiDingChiLun = n;
-        CreateAttackQiZi = a1;
-        CreateAttackChiLun = a2;
-        OnAttackValue = a3;
-        OnAttackHP = a4;
-        ToAttackValue = a5;
-        ToAttackHP = a6;
-        OnBuiDingChiLun = a7;
-        OnBuiDingShengMing = a8;
-        ToBuiDingChiLun = a9;
-        ToBuiDingShengMing = a10;
-        CreateOnInd = a11;
-        CreateToInd = a12;
+        OneMyAttackQiZi = oneAttackQiZi;
+        OneMyBuiDingQiZi = oneBuiDingQiZi;
+        OneMyAttackCiLun = oneAttackCiLun;
+        OneMyBuiDingCiLun = oneBuiDingCiLun;
+        ToMyAttackQiZi = toAttackQiZi;
+        ToMyBuiDingQiZi = toBuiDingQiZi;
+        ToMyAttackCiLun = toAttackCiLun;
+        ToMyBuiDingCiLun = toBuiDingCiLun;
+        OneMyAttackQiZiGongji = oneAttackQiZiGongji;
+        OneMyAttackCiLunGongji = oneAttackCiLunGongji;
+        ToMyAttackQiZiGongji = toAttackQiZiGongji;
+        ToMyAttackCiLunGongji = toAttackCiLunGongji;
+        CreateBuiDingQiZi = createBuiDingQiZi;
+        CreateBuiDingChiLun = createBuiDingChiLun;
+        CreateAttackQiZi = createAttackQiZi;
+        CreateAttackChiLun = createAttackChiLun;
+        OnAttackValue = onAttackValue;
+        OnAttackHP = onAttackHP;
+        ToAttackValue = toAttackValue;
+        ToAttackHP = toAttackHP;
+        OnBuiDingChiLun = onBuiDingChiLun;
+        OnBuiDingShengMing = onBuiDingShengMing;
+        ToBuiDingChiLun = toBuiDingChiLun;
+        ToBuiDingShengMing = toBuiDingShengMing;
+        CreateOnInd = createOnInd;
+        CreateToInd = createToInd;
     }
     //敌人轮次数据初始化
-    public void EnemyAttackBuiDingValue(int a, int b, int c, int d, int e, int f, int g, int h, int i, int j, int k, int l, int m, int n,
-        int a1, int a2, int a3, int a4, int a5,
-        int a6, int a7, int a8, int a9, int a10,int a11, int a12)
+    public void EnemyAttackBuiDingValue(int oneAttackQiZi, int oneBuiDingQiZi, int oneAttackCiLun,
+        int oneBuiDingCiLun, int toAttackQiZi, int toBuiDingQiZi, int toAttackCiLun,
+        int toBuiDingCiLun, int oneAttackQiZiGongji, int oneAttackCiLunGongji,
+        int toAttackQiZiGongji, int toAttackCiLunGongji, int createBuiDingQiZi,
+        int createBuiDingChiLun, int createAttackQiZi, int createAttackChiLun, int onAttackValue,
+        int onAttackHP, int toAttackValue, int toAttackHP, int onBuiDingChiLun,
+        int onBuiDingShengMing, int toBuiDingChiLun, int toBuiDingShengMing, int createOnInd,
+        int createToInd)
     {
-        EnemyOneMyAttackQiZi = a;
-        EnemyOneMyBuiDingQiZi = b;
-        EnemyOneMyAttackCiLun = c;
-        EnemyOneMyBuiDingCiLun = d;
-        EnemyToMyAttackQiZi = e;
-        EnemyToMyBuiDingQiZi = f;
-        EnemyToMyAttackCiLun = g;
-        EnemyToMyBuiDingCiLun = h;
-        EnemyOneMyAttackQiZiGongji = i;
-        EnemyOneMyAttackCiLunGongji = j;
-        EnemyToMyAttackQiZiGongji = k;
-        EnemyToMyAttackCiLunGongji = l;
-        EnemyCreateBuiDingQiZi = m;
-        EnemyCreateBuiDingChiLun = n;
-        EnemyCreateAttackQiZi = a1;
-        EnemyCreateAttackChiLun = a2;
-        EnemyOnAttackValue = a3;
-        EnemyOnAttackHP = a4;
-        EnemyToAttackValue = a5;
-        EnemyToAttackHP = a6;
-        EnemyOnBuiDingChiLun = a7;
-        EnemyOnBuiDingShengMing = a8;
-        EnemyToBuiDingChiLun = a9;
-        EnemyToBuiDingShengMing = a10;
-        EnemyCreateOnInd = a11;
-        EnemyCreateToInd = a12;
+        EnemyOneMyAttackQiZi = oneAttackQiZi;
+        EnemyOneMyBuiDingQiZi = oneBuiDingQiZi;
+        EnemyOneMyAttackCiLun = oneAttackCiLun;
+        EnemyOneMyBuiDingCiLun = oneBuiDingCiLun;
+        EnemyToMyAttackQiZi = toAttackQiZi;
+        EnemyToMyBuiDingQiZi = toBuiDingQiZi;
+        EnemyToMyAttackCiLun = toAttackCiLun;
+        EnemyToMyBuiDingCiLun = toBuiDingCiLun;
+        EnemyOneMyAttackQiZiGongji = oneAttackQiZiGongji;
+        EnemyOneMyAttackCiLunGongji = oneAttackCiLunGongji;
+        EnemyToMyAttackQiZiGongji = toAttackQiZiGongji;
+        EnemyToMyAttackCiLunGongji = toAttackCiLunGongji;
+        EnemyCreateBuiDingQiZi = createBuiDingQiZi;
+        EnemyCreateBuiDingChiLun = createBuiDingChiLun;
+        EnemyCreateAttackQiZi = createAttackQiZi;
+        EnemyCreateAttackChiLun = createAttackChiLun;
+        EnemyOnAttackValue = onAttackValue;
+        EnemyOnAttackHP = onAttackHP;
+        EnemyToAttackValue = toAttackValue;
+        EnemyToAttackHP = toAttackHP;
+        EnemyOnBuiDingChiLun = onBuiDingChiLun;
+        EnemyOnBuiDingShengMing = onBuiDingShengMing;
+        EnemyToBuiDingChiLun = toBuiDingChiLun;
+        EnemyToBuiDingShengMing = toBuiDingShengMing;
+        EnemyCreateOnInd = createOnInd;
+        EnemyCreateToInd = createToInd;
     }
 
     /// <summary>
