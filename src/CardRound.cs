@@ -1049,14 +1049,14 @@ public class CardRound : MonoBehaviour
     }
 
     /// <summary>
-    /// Random.Range with int arguments excludes the upper bound, so a is 0 to 4. A roll of 4
+    /// Random.Range with int arguments excludes the upper bound, so action is 0 to 4. A roll of 4
     /// matches no case: the opponent does nothing this turn, but MyCound still runs.
     /// </summary>
     public void NextRound()
     {
-        int a = UnityEngine.Random.Range(0, 5);
+        int action = UnityEngine.Random.Range(0, 5);
         //敌人AI技能
-        switch (a)
+        switch (action)
         {
             case 0:
                 EnemyCreateBuiDing();
@@ -1560,8 +1560,8 @@ public class CardRound : MonoBehaviour
                 break;
         }
 
-        // a is reused as a random index into whichever player list is being targeted.
-        int a;
+        // target is reused as a random index into whichever player list is being targeted.
+        int target;
         //获取敌人列表
         EnemyAttackList = GameObject.FindGameObjectsWithTag("EnemyAttack");
         //获取我方列表
@@ -1585,24 +1585,24 @@ public class CardRound : MonoBehaviour
                             if (Enemyzhihui >= 2 && Enemygongye >= 20)
                             {
                                 //是否攻击为随机事件
-                                int b = UnityEngine.Random.Range(0, 2);
-                                if (b == 0)
+                                int roll = UnityEngine.Random.Range(0, 2);
+                                if (roll == 0)
                                 {
                                     //检查我方列表不为零
                                     if (MyAttackList.Length != 0)
                                     {
-                                        a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                        if (MyAttackList[a].GetComponent<Attack>() != null)
+                                        target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                        if (MyAttackList[target].GetComponent<Attack>() != null)
                                         {
-                                            if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                            if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                             {
                                                 if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                 {
-                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                    MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                 }
                                                 else
                                                 {
-                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                    MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                 }
                                                 if (!EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
                                                 {
@@ -1611,34 +1611,34 @@ public class CardRound : MonoBehaviour
                                                     Enemygongye -= EnemyToMyAttackCiLunGongji;
                                                 }
                                             }
-                                            else if (MyAttackList[a].GetComponent<Attack>() != null)
+                                            else if (MyAttackList[target].GetComponent<Attack>() != null)
                                             {
                                                 // A target with HP at or below 0 that is not yet
                                                 // flagged isDes gets one re-roll over a new query of
                                                 // the list. A second bad pick is skipped.
-                                                if (MyAttackList[a].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                                if (MyAttackList[target].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                                 {
                                                     MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
-                                                    a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                                    if (MyAttackList[a].GetComponent<Attack>() != null)
+                                                    target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                                    if (MyAttackList[target].GetComponent<Attack>() != null)
                                                     {
-                                                        if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                                        if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                                         {
                                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                             {
                                                                 if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                                 {
-                                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                                    MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                         
                                                                 }
                                                                 else
                                                                 {
-                                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                                    MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                             }
                                                             if (!EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
                                                             {
@@ -1656,25 +1656,25 @@ public class CardRound : MonoBehaviour
                                     if (BuilDindList.Length != 0)
                                     {
                                         //选择攻击城市目标
-                                        a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                        if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                        target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                        if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                         {
-                                            if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                            if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                             {
                                                 if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                 {
                                                     if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                     {
-                                                        BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                        BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                     }
                                                     else
                                                     {
-                                                        BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                        BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                    BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                 }
                                                 if (!EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
                                                 {
@@ -1683,30 +1683,30 @@ public class CardRound : MonoBehaviour
                                                     Enemygongye -= EnemyToMyAttackCiLunGongji;
                                                 }
                                             }
-                                            else if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                            else if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                             {
-                                                if (BuilDindList[a].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                                if (BuilDindList[target].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                                 {
                                                     BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
-                                                    a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                                    if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                                    target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                                    if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                                     {
-                                                        if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                                        if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                                         {
                                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                             {
                                                                 if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                                 {
-                                                                    BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                                    BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                                 }
                                                                 else
                                                                 {
-                                                                    BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                                    BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                                BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                             }
                                                             if (!EnemyAttackList[i].GetComponent<EnemyAttack>().isfree)
                                                             {
@@ -1724,7 +1724,7 @@ public class CardRound : MonoBehaviour
                                     }
                                 }
                                 //选择升级城市
-                                else if (b == 1)
+                                else if (roll == 1)
                                 {
                                     BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
                                     MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
@@ -1759,27 +1759,27 @@ public class CardRound : MonoBehaviour
                         //攻击升级城市
                         else if (Enemyzhihui >= 1 && Enemygongye >= 10)
                         {
-                            int b = UnityEngine.Random.Range(0, 2);
+                            int roll = UnityEngine.Random.Range(0, 2);
                             //选择攻击我军
-                            if (b == 0)
+                            if (roll == 0)
                             {
                                 //检查我方列表不为零
                                 if (MyAttackList.Length != 0)
                                 {
-                                    a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                    if (MyAttackList[a].GetComponent<Attack>() != null)
+                                    target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                    if (MyAttackList[target].GetComponent<Attack>() != null)
                                     {
-                                        if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                        if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                         {
                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                             {
                                                 if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                 {
-                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                    MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                 }
                                                 else
                                                 {
-                                                    MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                    MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                 }
                                             }
                                             else
@@ -1787,37 +1787,37 @@ public class CardRound : MonoBehaviour
                                                 // An unshielded base enemy unit still hits player
                                                 // units for AttackNum + 3, but player buildings for
                                                 // plain AttackNum.
-                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                             }
                                             // Base-unit attacks have a fixed cost of 1 zhihui and
                                             // 10 gongye, taken only when the hit lands.
                                             Enemyzhihui -= 1;
                                             Enemygongye -= 10;
                                         }
-                                        else if (MyAttackList[a].GetComponent<Attack>() != null)
+                                        else if (MyAttackList[target].GetComponent<Attack>() != null)
                                         {
-                                            if (MyAttackList[a].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                            if (MyAttackList[target].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                             {
                                                 MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
-                                                a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                                if (MyAttackList[a].GetComponent<Attack>() != null)
+                                                target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                                if (MyAttackList[target].GetComponent<Attack>() != null)
                                                 {
-                                                    if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                                    if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                                     {
                                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                         {
                                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                             {
-                                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                             }
                                                             else
                                                             {
-                                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum+3);
+                                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum+3);
                                                         }
                                                         Enemyzhihui -= 1;
                                                         Enemygongye -= 10;
@@ -1831,26 +1831,26 @@ public class CardRound : MonoBehaviour
                                 if (BuilDindList.Length != 0)
                                 {
                                     //选择攻击城市目标
-                                    a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                    if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                    target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                    if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                     {
-                                        if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                        if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                         {
-                                            BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                            BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                             Enemyzhihui -= 1;
                                             Enemygongye -= 10;
                                         }
-                                        else if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                        else if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                         {
-                                            if (BuilDindList[a].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                            if (BuilDindList[target].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                             {
                                                 BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
-                                                a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                                if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                                target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                                if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                                 {
-                                                    if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                                    if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                                     {
-                                                        BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                        BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                         Enemyzhihui -= 1;
                                                         Enemygongye -= 10;
                                                     }
@@ -1863,7 +1863,7 @@ public class CardRound : MonoBehaviour
                                 }
                             }
                             //选择升级城市
-                            else if (b == 1)
+                            else if (roll == 1)
                             {
                                 //检查城市列表长度不为零
                                 BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
@@ -1894,59 +1894,59 @@ public class CardRound : MonoBehaviour
                     {
                         
                         //选择攻击我军
-                        int b = UnityEngine.Random.Range(0, 2);
-                        if (b == 0)
+                        int roll = UnityEngine.Random.Range(0, 2);
+                        if (roll == 0)
                         {
                             //检查我方列表不为零
                             if (MyAttackList.Length != 0)
                             {
                                 
                                 //选择攻击目标
-                                a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                if (MyAttackList[a].GetComponent<Attack>() != null)
+                                target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                if (MyAttackList[target].GetComponent<Attack>() != null)
                                 {
-                                    if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                    if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                     {
                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                         {
                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                             {
-                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                             }
                                             else
                                             {
-                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                             }
                                         }
                                         else
                                         {
-                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum+3);
+                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum+3);
                                         }
                                     }
-                                    else if (MyAttackList[a].GetComponent<Attack>() != null)
+                                    else if (MyAttackList[target].GetComponent<Attack>() != null)
                                     {
-                                        if (MyAttackList[a].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                        if (MyAttackList[target].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                         {
                                             MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
-                                            a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                            if (MyAttackList[a].GetComponent<Attack>() != null)
+                                            target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                            if (MyAttackList[target].GetComponent<Attack>() != null)
                                             {
-                                                if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                                if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                                 {
                                                     if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                     {
                                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                         {
-                                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                         }
                                                         else
                                                         {
-                                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                        MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                     }
                                                 }
                                             }
@@ -1958,37 +1958,37 @@ public class CardRound : MonoBehaviour
                             if (BuilDindList.Length != 0)
                             {
                                 //选择攻击城市目标
-                                a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                 {
-                                    if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                    if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                     {
-                                        BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                        BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                     }
-                                    else if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                    else if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                     {
-                                        if (BuilDindList[a].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                        if (BuilDindList[target].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                         {
                                             BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
-                                            a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                            if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                            target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                            if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                             {
-                                                if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                                if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                                 {
                                                     if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                     {
                                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                         {
-                                                            BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                            BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                         }
                                                         else
                                                         {
-                                                            BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                            BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                        BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                     }
                                                 }
                                             }
@@ -2000,7 +2000,7 @@ public class CardRound : MonoBehaviour
                             }
                         }
                         //选择升级城市
-                        else if (b == 1)
+                        else if (roll == 1)
                         {
                             //检查城市列表长度不为零
                             BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
@@ -2024,60 +2024,60 @@ public class CardRound : MonoBehaviour
                     else
                     {
                         //选择攻击我军
-                        int b = UnityEngine.Random.Range(0, 2);
-                        if (b == 0)
+                        int roll = UnityEngine.Random.Range(0, 2);
+                        if (roll == 0)
                         {
                             //检查我方列表不为零
                             if (MyAttackList.Length != 0)
                             {
                                 //选择攻击目标
-                                a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                if (MyAttackList[a].GetComponent<Attack>() != null)
+                                target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                if (MyAttackList[target].GetComponent<Attack>() != null)
                                 {
-                                    if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                    if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                     {
                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                         {
                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                             {
-                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                             }
                                             else
                                             {
-                                                MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                             }
                                         }
                                         else
                                         {
-                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum+3);
+                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum+3);
                                         }
 
 
                                     }
-                                    else if (MyAttackList[a].GetComponent<Attack>() != null)
+                                    else if (MyAttackList[target].GetComponent<Attack>() != null)
                                     {
-                                        if (MyAttackList[a].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                        if (MyAttackList[target].GetComponent<Attack>().HPNum <= 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                         {
                                             MyAttackList = GameObject.FindGameObjectsWithTag("MyAttack");
-                                            a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                                            if (MyAttackList[a].GetComponent<Attack>() != null)
+                                            target = UnityEngine.Random.Range(0, MyAttackList.Length);
+                                            if (MyAttackList[target].GetComponent<Attack>() != null)
                                             {
-                                                if (MyAttackList[a].GetComponent<Attack>().HPNum > 0 && !MyAttackList[a].GetComponent<Attack>().isDes)
+                                                if (MyAttackList[target].GetComponent<Attack>().HPNum > 0 && !MyAttackList[target].GetComponent<Attack>().isDes)
                                                 {
                                                     if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                     {
                                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                         {
-                                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                         }
                                                         else
                                                         {
-                                                            MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                            MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        MyAttackList[a].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                        MyAttackList[target].GetComponent<Attack>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                     }
 
                                                 }
@@ -2090,52 +2090,52 @@ public class CardRound : MonoBehaviour
                             if (BuilDindList.Length != 0)
                             {
                                 //选择攻击城市目标
-                                a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                 {
-                                    if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                    if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                     {
                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                         {
                                             if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                             {
-                                                BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                             }
                                             else
                                             {
-                                                BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                             }
                                         }
                                         else
                                         {
-                                            BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                            BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                         }
                                     }
-                                    else if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                    else if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                     {
-                                        if (BuilDindList[a].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                        if (BuilDindList[target].GetComponent<BuiDing>().HPNum <= 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                         {
                                             BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
-                                            a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                                            if (BuilDindList[a].GetComponent<BuiDing>() != null)
+                                            target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                                            if (BuilDindList[target].GetComponent<BuiDing>() != null)
                                             {
-                                                if (BuilDindList[a].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[a].GetComponent<BuiDing>().isDes)
+                                                if (BuilDindList[target].GetComponent<BuiDing>().HPNum > 0 && !BuilDindList[target].GetComponent<BuiDing>().isDes)
                                                 {
 
                                                     if (EnemyAttackList[i].GetComponent<EnemyAttack>().isHun)
                                                     {
                                                         if (EnemyAttackList[i].GetComponent<EnemyAttack>().isTo)
                                                         {
-                                                            BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
+                                                            BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 6);
                                                         }
                                                         else
                                                         {
-                                                            BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
+                                                            BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum + 3);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        BuilDindList[a].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
+                                                        BuilDindList[target].GetComponent<BuiDing>().TakeDamge(EnemyAttackList[i].GetComponent<EnemyAttack>().AttackNum);
                                                     }
                                                 }
                                             }
@@ -2147,7 +2147,7 @@ public class CardRound : MonoBehaviour
                             }
                         }
                         //选择升级城市
-                        else if (b == 1)
+                        else if (roll == 1)
                         {
                             //检查城市列表长度不为零
                             BuilDindList = GameObject.FindGameObjectsWithTag("MyBuiDing");
@@ -2429,27 +2429,27 @@ public class CardRound : MonoBehaviour
 
         if (EnemyHunDunRound > 0)
         {
-            int a=0;
-            int b=0;
+            int qiZi=0;
+            int chiLun=0;
             switch(EnemyHunDunRound)
             {
                 case 1:
-                    a = 2;
-                    b = 50;
+                    qiZi = 2;
+                    chiLun = 50;
                     break;
                 case 2:
-                    a = 2;
-                    b = 30;
+                    qiZi = 2;
+                    chiLun = 30;
                     break;
                 case 3:
-                    a = 1;
-                    b = 20;
+                    qiZi = 1;
+                    chiLun = 20;
                     break;
             }
                 // The price is paid without checking that it is affordable. Update clamps negative
                 // totals to zero on the next frame.
-                Enemyzhihui -= a;
-                Enemygongye -= b;
+                Enemyzhihui -= qiZi;
+                Enemygongye -= chiLun;
             //如果自己还有计数器
             if (EnemyAttackList.Length != 0 || EnemyBuilDindList.Length != 0)
             {
@@ -2568,10 +2568,10 @@ public class CardRound : MonoBehaviour
                     AttackNum--;
                     if (MyAttackList.Length != 0)
                     {
-                       int a= UnityEngine.Random.Range(0, MyAttackList.Length);
-                        if (!MyAttackList[a].GetComponent<Attack>().isDes)
+                       int target= UnityEngine.Random.Range(0, MyAttackList.Length);
+                        if (!MyAttackList[target].GetComponent<Attack>().isDes)
                         {
-                            if (a == 0)
+                            if (target == 0)
                             {
                                 MyAttackList[0].GetComponent<Attack>().TakeDamge(30);
                                 if (MyAttackList.Length >= 2)
@@ -2579,19 +2579,19 @@ public class CardRound : MonoBehaviour
                                     MyAttackList[1].GetComponent<Attack>().TakeDamge(10);
                                 }
                             }
-                            if (a > 0)
+                            if (target > 0)
                             {
-                                MyAttackList[a].GetComponent<Attack>().TakeDamge(30);
-                                MyAttackList[a - 1].GetComponent<Attack>().TakeDamge(10);
+                                MyAttackList[target].GetComponent<Attack>().TakeDamge(30);
+                                MyAttackList[target - 1].GetComponent<Attack>().TakeDamge(10);
                             }
                             // Length >= a + 2 means index a + 1 exists. For a == 0 the branch
                             // above has hit it already.
-                            if (a > 0 && MyAttackList.Length >= a + 2)
+                            if (target > 0 && MyAttackList.Length >= target + 2)
                             {
-                                MyAttackList[a + 1].GetComponent<Attack>().TakeDamge(10);
+                                MyAttackList[target + 1].GetComponent<Attack>().TakeDamge(10);
                             }
                         }
-                        else if (MyAttackList[a].GetComponent<Attack>().isDes)
+                        else if (MyAttackList[target].GetComponent<Attack>().isDes)
                         {
                                 MyAttackList[0].GetComponent<Attack>().TakeDamge(30);
                                 if (MyAttackList.Length >= 2)
@@ -2602,10 +2602,10 @@ public class CardRound : MonoBehaviour
                     }
                     if (BuilDindList.Length != 0)
                     {
-                        int a = UnityEngine.Random.Range(0, BuilDindList.Length);
-                        if (!BuilDindList[a].GetComponent<BuiDing>().isDes)
+                        int target = UnityEngine.Random.Range(0, BuilDindList.Length);
+                        if (!BuilDindList[target].GetComponent<BuiDing>().isDes)
                         {
-                            if (a == 0)
+                            if (target == 0)
                             {
                                 BuilDindList[0].GetComponent<BuiDing>().TakeDamge(30);
                                 if (BuilDindList.Length >= 2)
@@ -2613,17 +2613,17 @@ public class CardRound : MonoBehaviour
                                     BuilDindList[1].GetComponent<BuiDing>().TakeDamge(10);
                                 }
                             }
-                            if (a > 0)
+                            if (target > 0)
                             {
-                                BuilDindList[a].GetComponent<BuiDing>().TakeDamge(30);
-                                BuilDindList[a - 1].GetComponent<BuiDing>().TakeDamge(10);
+                                BuilDindList[target].GetComponent<BuiDing>().TakeDamge(30);
+                                BuilDindList[target - 1].GetComponent<BuiDing>().TakeDamge(10);
                             }
-                            if (a > 0 && BuilDindList.Length >= a + 2)
+                            if (target > 0 && BuilDindList.Length >= target + 2)
                             {
-                                BuilDindList[a + 1].GetComponent<BuiDing>().TakeDamge(10);
+                                BuilDindList[target + 1].GetComponent<BuiDing>().TakeDamge(10);
                             }
                         }
-                        else if (BuilDindList[a].GetComponent<BuiDing>().isDes)
+                        else if (BuilDindList[target].GetComponent<BuiDing>().isDes)
                         {
                                 BuilDindList[0].GetComponent<BuiDing>().TakeDamge(30);
                                 if (BuilDindList.Length >= 2)
