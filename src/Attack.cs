@@ -169,27 +169,27 @@ public class Attack : MonoBehaviour, IPointerDownHandler
             if (!HunDun)
             {
                 HunDun = true;
-                int i = 0;
+                int shield = 0;
                 switch (GameMnager.gam.Round)
                 {
                     case 1:
-                        i = 25;
+                        shield = 25;
                         cardRound.Myzhihui -= 2;
                         cardRound.Mygongye -= 50;
                         break;
                     case 2:
-                        i = 15;
+                        shield = 15;
                         cardRound.Myzhihui -= 2;
                         cardRound.Mygongye -= 30;
                         break;
                     case 3:
-                        i = 10;
+                        shield = 10;
                         cardRound.Myzhihui -= 1;
                         cardRound.Mygongye -= 20;
                         break;
                 }
                 
-                DefenseNum += i;
+                DefenseNum += shield;
                 GameMnager.gam.isHun = false;
                 Skills.sk.HuDunDes.gameObject.SetActive(false);
 

@@ -272,13 +272,13 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
     /// Splash damage: shield absorbs first and overflow reaches HP; destroyed units ignore it and
     /// no resources are charged.
     /// </summary>
-    public void TakeValue(int hp)
+    public void TakeValue(int value)
     {
         if (!isDes)
         {
             if (DefenseNum > 0)
             {
-                DefenseNum -= hp;
+                DefenseNum -= value;
                 if (DefenseNum < 0)
                 {
                     HPNum += DefenseNum;
@@ -304,7 +304,7 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
                 }
                 isHun = false;
                 DefenseNum = 0;
-                HPNum -= hp;
+                HPNum -= value;
             }
         }
     }

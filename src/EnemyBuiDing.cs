@@ -77,9 +77,9 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
     /// <summary>
     /// Replaces the shield outright instead of adding to it.
     /// </summary>
-    public void HuDunValue(int a)
+    public void HuDunValue(int value)
     {
-        DefenseNum = a;
+        DefenseNum = value;
     }
     /// <summary>
     /// Same damage rules as enemy attack units, except that HunDun hits here still go to the shield
@@ -278,13 +278,13 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
     /// Splash entry point: shield soaks first, overflow goes to HP; destroyed buildings are
     /// skipped.
     /// </summary>
-    public void TakeValue(int hp)
+    public void TakeValue(int value)
     {
         if (!isDes)
         {
             if (DefenseNum > 0)
             {
-                DefenseNum -= hp;
+                DefenseNum -= value;
                 if (DefenseNum < 0)
                 {
                     HPNum += DefenseNum;
@@ -310,7 +310,7 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
                 }
                 isHun = false;
                 DefenseNum = 0;
-                HPNum -= hp;
+                HPNum -= value;
             }
         }
     }

@@ -106,15 +106,15 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
                         return;
                     // The int overload of Random.Range excludes its upper bound, so Length as the
                     // bound lets any turret be the random pick.
-                    int a = UnityEngine.Random.Range(0, MyAttackList.Length);
-                    if (!MyAttackList[a].GetComponent<Attack>().isAttack && !MyAttackList[a].GetComponent<Attack>().isFree)
+                    int pick = UnityEngine.Random.Range(0, MyAttackList.Length);
+                    if (!MyAttackList[pick].GetComponent<Attack>().isAttack && !MyAttackList[pick].GetComponent<Attack>().isFree)
                     {
                         Round--;
-                        MyAttackList[a].GetComponent<Attack>().isFree = true;
-                        print(MyAttackList[a].name);
+                        MyAttackList[pick].GetComponent<Attack>().isFree = true;
+                        print(MyAttackList[pick].name);
                         continue;
                     }
-                    else if (MyAttackList[a].GetComponent<Attack>().isAttack || MyAttackList[a].GetComponent<Attack>().isFree)
+                    else if (MyAttackList[pick].GetComponent<Attack>().isAttack || MyAttackList[pick].GetComponent<Attack>().isFree)
                     {
                         if (!MyAttackList[i].GetComponent<Attack>().isAttack && !MyAttackList[i].GetComponent<Attack>().isFree)
                         {

@@ -89,9 +89,9 @@ public class SkillsManager : MonoBehaviour
     /// Changes only the local player's flag and gear cost labels; name, description and cooldown
     /// stay as set.
     /// </summary>
-    public void SkiilValue(int a, int b)
+    public void SkiilValue(int QiZi, int ChiLun)
     {
-        SkillQiZi.text = a.ToString();
-        SkillChiLun.text = b.ToString();
+        SkillQiZi.text = QiZi.ToString();
+        SkillChiLun.text = ChiLun.ToString();
     }
 }
