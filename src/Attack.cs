@@ -73,8 +73,8 @@ public class Attack : MonoBehaviour, IPointerDownHandler
         {
             te1.text = cardRound.ToMyAttackQiZiGongji.ToString();
             te2.text = cardRound.ToMyAttackCiLunGongji.ToString();
-            te3.text = (0).ToString();
-            te4.text = (0).ToString();
+            te3.text = "0";
+            te4.text = "0";
             UpBtn.gameObject.SetActive(false);
 
             gongjiA = cardRound.ToMyAttackQiZiGongji;
@@ -111,7 +111,7 @@ public class Attack : MonoBehaviour, IPointerDownHandler
         // last value once HPNum drops to 0 or below.
         if (HPNum ==100000000 ||HPNum >= 10000)
         {
-            HPText.text = (0).ToString();
+            HPText.text = "0";
         }
         else if (HPNum > 0)
         {

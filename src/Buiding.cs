@@ -65,7 +65,7 @@ public class BuiDing : MonoBehaviour, IPointerDownHandler
         // health, on the slider too.
         if (HPNum == 100000000 || HPNum >= 10000)
         {
-            HPText.text = (0).ToString();
+            HPText.text = "0";
         }
         else if (HPNum > 0)
         {
@@ -168,7 +168,7 @@ public class BuiDing : MonoBehaviour, IPointerDownHandler
                 cardRound.Mygongye -= cardRound.ToMyBuiDingCiLun;
                 print(1);
                 isTo = true;
-                transform.transform.GetChild(0).GetComponent<Image>().sprite = ToLevel;
+                transform.GetChild(0).GetComponent<Image>().sprite = ToLevel;
                 UpBtn.interactable = false;
                 MaxHPNum = cardRound.ToBuiDingShengMing;
                 HPSlider.maxValue = cardRound.ToBuiDingShengMing;

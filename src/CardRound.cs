@@ -402,7 +402,6 @@ public class CardRound : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        Input.GetKeyDown("a");
         isCreate();
         UpdateText();
         //检测生成物数量，显示将要升级的出生物的信息

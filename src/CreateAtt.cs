@@ -37,10 +37,10 @@ public class CreateAtt : MonoBehaviour
         a2 = card.OneMyAttackCiLun.ToString();
         a3 = card.OneMyBuiDingQiZi.ToString();
         a4 = card.OneMyBuiDingCiLun.ToString();
-        a11.text = a1.ToString();
-        a22.text = a2.ToString();
-        a33.text = a3.ToString();
-        a44.text = a4.ToString();
+        a11.text = a1;
+        a22.text = a2;
+        a33.text = a3;
+        a44.text = a4;
     }
     private void FixedUpdate()
     {

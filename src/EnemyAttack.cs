@@ -41,7 +41,7 @@ public class EnemyAttack : MonoBehaviour,IPointerDownHandler
         // more shows as 0 instead of the sentinel.
         if (HPNum == 100000000 || HPNum >= 10000)
         {
-            HPText.text = 0.ToString();
+            HPText.text = "0";
         } 
         else if (HPNum > 0 || HPNum < 1000)
         {

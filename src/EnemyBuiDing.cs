@@ -40,7 +40,7 @@ public class EnemyBuiDing : MonoBehaviour,IPointerDownHandler
         // HP at or above 10000 marks a kept, destroyed building and is shown as 0.
         if (HPNum == 100000000 || HPNum >= 10000)
         {
-            HPText.text = 0.ToString();
+            HPText.text = "0";
         } 
         else if (HPNum > 0)
         {

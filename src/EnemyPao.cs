@@ -95,13 +95,13 @@ public class EnemyPao : MonoBehaviour,IPointerDownHandler
         // empty slider.
         if (HPNum == 100000000 || HPNum >= 10000)
         {
-            HPText.text = 0.ToString();
+            HPText.text = "0";
             HPSlider.value = 0;
         }
         else if (HPNum > 0)
         {
             Lv.text = "Lv" + card.AttackLev.ToString();
-            HPText.text = HPNum.ToString() + "/" + 50.ToString();
+            HPText.text = HPNum.ToString() + "/50";
             HPSlider.value = HPNum;
         }
         // Raising HP above zero keeps this block from running again on later frames.

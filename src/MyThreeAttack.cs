@@ -40,12 +40,12 @@ public class MyThreeAttack : MonoBehaviour, IPointerDownHandler
     {
         if (HPNum == 100000000 || HPNum >= 10000)
         {
-            HPText.text = 0.ToString();
+            HPText.text = "0";
             HPSlider.value = 0;
         } 
         else if (HPNum > 0)
         {
-            HPText.text = HPNum.ToString() + "/" + 50.ToString();
+            HPText.text = HPNum.ToString() + "/50";
             HPSlider.value = HPNum;
         }
         if (HPNum <= 0)

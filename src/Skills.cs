@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using System.Runtime.ExceptionServices;
 
 /// <summary>
 /// Skill button for the local player's faction: MyID 0 attack, 1 defence, 2 development. Clicks are
@@ -176,7 +175,6 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
                 {
                     transform.GetComponent<Button>().interactable = true;
                 }
-                Input.GetMouseButtonDown(1);
 
                 break;
             case 1:
@@ -217,7 +215,7 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
                         cardRound.Myzhihui-=1;
                         cardRound.Mygongye-=110;
                         print(1);
-                        AttackLevel.text = "Lv:" + 1.ToString();
+                        AttackLevel.text = "Lv:1";
                         GameMnager.gam.AttackPao = 1;
                         cardRound.MyHate -= 5;
                         cardRound.MyHate = Mathf.Clamp(cardRound.MyHate,0, 100);
@@ -232,7 +230,7 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
                         cardRound.Myzhihui -= 3;
                         cardRound.Mygongye -= 180;
                         GameMnager.gam.AttackPao = 2;
-                        AttackLevel.text = "Lv:" + 2.ToString();
+                        AttackLevel.text = "Lv:2";
                         print(1);
                         cardRound.MyHate -= 5;
                         cardRound.MyHate = Mathf.Clamp(cardRound.MyHate, 0, 100);
@@ -246,7 +244,7 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
                         cardRound.Myzhihui -= 5;
                         cardRound.Mygongye -= 250;
                         print(1);
-                        AttackLevel.text = "Lv:" + 3.ToString();
+                        AttackLevel.text = "Lv:3";
                         GameMnager.gam.AttackPao = 3;
                         cardRound.MyHate -= 5;
                         cardRound.MyHate = Mathf.Clamp(cardRound.MyHate, 0, 100);
@@ -265,7 +263,7 @@ public class Skills : MonoBehaviour,IPointerDownHandler, IPointerEnterHandler, I
             {
                 cardRound.Myzhihui -= 5;
                 cardRound.Mygongye -= 200;
-                AttackLevel.text = "Lv:" + 3.ToString();
+                AttackLevel.text = "Lv:3";
                 MyThreeAttack.my.transform.GetChild(0).GetComponent<Image>().sprite = MyThreeAttack.my.iDLEiMAGE;
                 MyThreeAttack.my.isDes = false;
                 MyThreeAttack.my.HPNum = 50;

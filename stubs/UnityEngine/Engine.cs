@@ -13,14 +13,6 @@ namespace UnityEngine
         {
             return button == 1 && Player.rightClick;
         }
-
-        /// <summary>
-        /// The host presses no key.
-        /// </summary>
-        public static bool GetKeyDown(string name)
-        {
-            return false;
-        }
     }
 
     public static class Mathf
