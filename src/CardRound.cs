@@ -2541,9 +2541,9 @@ public class CardRound : MonoBehaviour
                 isHui = false;
                 Enemyzhihui -= 5;
                 Enemygongye -= 200;
-                EnemyPao.e.transform.GetComponent<Image>().sprite = EnemyPao.e.iDLEiMAGE;
-                EnemyPao.e.HPNum = 50;
-                EnemyPao.e.HPSlider.value = 50;
+                EnemyPao.enemyPao.transform.GetComponent<Image>().sprite = EnemyPao.enemyPao.iDLEiMAGE;
+                EnemyPao.enemyPao.HPNum = 50;
+                EnemyPao.enemyPao.HPSlider.value = 50;
             }
         }
     }

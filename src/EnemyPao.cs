@@ -10,7 +10,7 @@ public class EnemyPao : MonoBehaviour,IPointerDownHandler
 {
     public int HPNum = 50;
     public CardRound card;
-    public static EnemyPao e;
+    public static EnemyPao enemyPao;
     public bool isDes = false;
     public Sprite DesImg;
     public Sprite iDLEiMAGE;
@@ -20,7 +20,7 @@ public class EnemyPao : MonoBehaviour,IPointerDownHandler
 
     private void Awake()
     {
-        e = this;
+        enemyPao = this;
         // Slider starts full, matching the fixed maximum of 50 used for display.
         HPSlider.value = 50;
     }

@@ -311,21 +311,21 @@ public class JobTests
         Match.Click(units[0].gameObject);
         Match.Click(Match.Part(units[0], "AttBtn"));
         Match.Click("FaYuPao");
-        Assert.Equal("45/50", Match.Text(EnemyPao.e, "HPText"));
-        EnemyPao.e.HPNum = 5;
+        Assert.Equal("45/50", Match.Text(EnemyPao.enemyPao, "HPText"));
+        EnemyPao.enemyPao.HPNum = 5;
         Match.Click(units[1].gameObject);
         Match.Click(Match.Part(units[1], "AttBtn"));
         Match.Click("FaYuPao");
         Assert.True(card.isHui);
-        Assert.Equal("EnemyCannonRuin", EnemyPao.e.GetComponent<Image>().sprite.name);
+        Assert.Equal("EnemyCannonRuin", EnemyPao.enemyPao.GetComponent<Image>().sprite.name);
 
         card.Enemyzhihui = 5;
         card.Enemygongye = 200;
         card.JiNeng();
         Player.Play();
         Assert.False(card.isHui);
-        Assert.Equal("50/50", Match.Text(EnemyPao.e, "HPText"));
-        Assert.Equal("EnemyCannon", EnemyPao.e.GetComponent<Image>().sprite.name);
+        Assert.Equal("50/50", Match.Text(EnemyPao.enemyPao, "HPText"));
+        Assert.Equal("EnemyCannon", EnemyPao.enemyPao.GetComponent<Image>().sprite.name);
     }
 
     [Fact]
